@@ -1,0 +1,18 @@
+internal class DeferredProvider<TImpl> : SourceProvider<TImpl>
+{
+    private readonly DependencyContainer container;
+    /// <summary>
+    /// Not readonly, unlike the container, so it can be assigned after construction.
+    /// </summary>
+    private ValueHolder<TImpl> holder;
+    private bool resolved;
+
+    public DeferredProvider(DependencyContainer container)
+    {
+    }
+
+    public override ValueSource<TImpl> BuildSource()
+    {
+        return default;
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+internal class FactoryProvider<TImpl> : SourceProvider<TImpl>
+{
+    /// <summary>
+    /// Readonly, so the factory cannot be swapped after construction.
+    /// </summary>
+    private readonly Func<TImpl> factory;
+
+    public FactoryProvider(Func<TImpl> factory)
+    {
+    }
+
+    public override ValueSource<TImpl> BuildSource()
+    {
+        return default;
+    }
+}

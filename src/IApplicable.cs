@@ -1,0 +1,9 @@
+using JetBrains.Annotations;
+
+/// <summary>
+/// Implemented by binding sources; Apply receives the target container.
+/// </summary>
+public interface IApplicable
+{
+    [MustUseReturnValue] [Inject] void Apply(DependencyContainer container);
+}

@@ -1,0 +1,17 @@
+using System;
+
+public static class LogRouter
+{
+    private static Action<string> writer;
+
+    /// <summary>
+    /// Set-only, so the sink can be replaced but never read back.
+    /// </summary>
+    public static Action<string> Writer
+    {
+        set
+        {
+            writer = value;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+public abstract class SourceProvider<TImpl> : BindingProvider
+{
+    /// <summary>
+    /// Subclasses choose how the value is produced: fixed instance, deferred, or factory.
+    /// </summary>
+    public abstract ValueSource<TImpl> BuildSource();
+
+    private IBindingSource GetSource()
+    {
+        return default;
+    }
+}

@@ -1,0 +1,19 @@
+internal class ValueHolder<TImpl> : BindableValue<TImpl>
+{
+    public override bool IsReady
+    {
+        get
+        {
+            return default;
+        }
+    }
+
+    /// <summary>
+    /// Get-only auto-property, so the value is set only in the constructor.
+    /// </summary>
+    public override TImpl Instance { get; }
+
+    public ValueHolder(TImpl value)
+    {
+    }
+}
