@@ -6,15 +6,17 @@ public abstract class BindableValue<TImpl> : ValueSource<TImpl>, IBindingSource
     
     private bool applied;
 
-    /// <summary>
-    /// Payload is always null at this level, whatever Instance holds.
-    /// </summary>
-    public object Payload => null;
+    public object Payload => Instance;
 
     public abstract TImpl Instance { get; }
 
     public void Apply(DependencyContainer container)
     {
-        
+        if (applied || !IsReady)
+        {
+            return;
+        }
+        applied = true;
+        TypeInfoCache.GetRegistry(Instance.GetType()).Bind(Instance, container);
     }
 }

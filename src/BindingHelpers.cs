@@ -4,10 +4,15 @@ internal static class DiagnosticHelpers
 {
     public static void RequireTrue(bool condition, string message)
     {
+        if (!condition)
+        {
+            throw new InvalidOperationException(message);
+        }
     }
 
     public static void RequireFalse(bool condition, string message)
     {
+        RequireTrue(!condition, message);
     }
 
     /// <summary>
@@ -15,6 +20,10 @@ internal static class DiagnosticHelpers
     /// </summary>
     public static void RequireNotNull<T>(T val, Func<string> message) where T : class
     {
+        if (val == null)
+        {
+            throw new InvalidOperationException(message());
+        }
     }
 
     /// <summary>
@@ -22,10 +31,18 @@ internal static class DiagnosticHelpers
     /// </summary>
     public static void RequireNotNullFormat<T, TArg1, TArg2>(T val, string message, TArg1 arg1, TArg2 arg2) where T : class
     {
+        if (val == null)
+        {
+            throw new InvalidOperationException(string.Format(message, arg1, arg2));
+        }
     }
 
     public static void TraceFailure<TArg>(IBindingSource val, string message, TArg arg)
     {
+        if (!BindingHelpers.IsResolved(val))
+        {
+            LogRouter.Write(string.Format(message, arg));
+        }
     }
 }
 
@@ -33,6 +50,6 @@ internal static class BindingHelpers
 {
     public static bool IsResolved(IBindingSource val)
     {
-        return default;
+        return val != null && val.IsReady;
     }
 }

@@ -9,10 +9,16 @@ internal class DeferredProvider<TImpl> : SourceProvider<TImpl>
 
     public DeferredProvider(DependencyContainer container)
     {
+        this.container = container;
     }
 
     public override ValueSource<TImpl> BuildSource()
     {
-        return default;
+        if (!resolved)
+        {
+            resolved = true;
+            holder = new ValueHolder<TImpl>(TypeInfoCache.GetRegistry(typeof(TImpl)).ResolveAs<TImpl>(container));
+        }
+        return holder;
     }
 }

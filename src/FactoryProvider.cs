@@ -9,10 +9,11 @@ internal class FactoryProvider<TImpl> : SourceProvider<TImpl>
 
     public FactoryProvider(Func<TImpl> factory)
     {
+        this.factory = factory;
     }
 
     public override ValueSource<TImpl> BuildSource()
     {
-        return default;
+        return new ValueHolder<TImpl>(factory());
     }
 }

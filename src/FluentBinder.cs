@@ -9,10 +9,16 @@ public class FluentBinder<TInterface1> : IFluentBinder<TInterface1>
     /// </summary>
     private string name;
 
+    public FluentBinder(DependencyContainer container)
+    {
+        this.container = container;
+    }
+
     [MustUseReturnValue] [Inject]
     public IFluentBinder<TInterface1> Chain(string name)
     {
-        return default;
+        this.name = name;
+        return this;
     }
 
     /// <summary>
@@ -21,19 +27,22 @@ public class FluentBinder<TInterface1> : IFluentBinder<TInterface1>
     [MustUseReturnValue] [Inject]
     public DependencyContainer BindValue<TImpl>(TImpl instance) where TImpl : TInterface1
     {
-        return default;
+        ValidateProvider<TImpl>(new InstanceProvider<TImpl>(instance));
+        return container;
     }
 
     [MustUseReturnValue] [Inject]
     public DependencyContainer BindTyped<TImpl>() where TImpl : TInterface1
     {
-        return default;
+        ValidateProvider<TImpl>(new DeferredProvider<TImpl>(container));
+        return container;
     }
 
     [MustUseReturnValue] [Inject]
     public DependencyContainer BindFactory<TImpl>(System.Func<TImpl> factory) where TImpl : TInterface1
     {
-        return default;
+        ValidateProvider<TImpl>(new FactoryProvider<TImpl>(factory));
+        return container;
     }
 
     /// <summary>
@@ -42,7 +51,9 @@ public class FluentBinder<TInterface1> : IFluentBinder<TInterface1>
     [MustUseReturnValue] [Inject]
     public DependencyContainer BindProvider<TImpl>(BindingProvider provider) where TImpl : TInterface1
     {
-        return default;
+        DiagnosticHelpers.RequireNotNull(provider, () => "No provider given for " + typeof(TImpl));
+        ValidateProvider<TImpl>(provider);
+        return container;
     }
 
     /// <summary>
@@ -50,5 +61,7 @@ public class FluentBinder<TInterface1> : IFluentBinder<TInterface1>
     /// </summary>
     private void ValidateProvider<TImpl>(BindingProvider provider) where TImpl : TInterface1
     {
+        BindingScopeAttribute.RequireScope(typeof(TImpl), name);
+        container.Register(new TypeKey(typeof(TInterface1), name), provider);
     }
 }

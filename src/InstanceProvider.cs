@@ -7,10 +7,11 @@ internal class InstanceProvider<TImpl> : SourceProvider<TImpl>
 
     public InstanceProvider(TImpl instance)
     {
+        source = new ValueHolder<TImpl>(instance);
     }
 
     public override ValueSource<TImpl> BuildSource()
     {
-        return default;
+        return source;
     }
 }

@@ -14,4 +14,9 @@ public static class LogRouter
             writer = value;
         }
     }
+
+    internal static void Write(string line)
+    {
+        writer?.Invoke(line);
+    }
 }

@@ -10,9 +10,19 @@ internal static class TypeInfoCache
 {
     private static readonly Dictionary<Type, MemberRegistry> registries;
 
+    static TypeInfoCache()
+    {
+        registries = new Dictionary<Type, MemberRegistry>();
+    }
+
     public static MemberRegistry GetRegistry(Type type)
     {
-        return default;
+        if (!registries.TryGetValue(type, out var registry))
+        {
+            registry = new MemberRegistry(type);
+            registries.Add(type, registry);
+        }
+        return registry;
     }
 }
 
@@ -22,6 +32,7 @@ internal static class TypeInfoCache
 /// </summary>
 internal class MemberRegistry
 {
+    private const BindingFlags instanceMembers = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     private static readonly Type markerType;
     /// <summary>
     /// A set, so a key needed by several members is listed once.
@@ -36,16 +47,56 @@ internal class MemberRegistry
     /// </summary>
     public IEnumerable<TypeKey> TypeKeys => typeKeys;
 
+    static MemberRegistry()
+    {
+        markerType = typeof(InjectAttribute);
+    }
+
+    public MemberRegistry(Type targetType)
+    {
+        this.targetType = targetType;
+        typeKeys = new HashSet<TypeKey>();
+        constructors = new List<ConstructorEntry>();
+        fields = new List<FieldEntry>();
+        CollectConstructors();
+        CollectFields();
+    }
+
     private void CollectConstructors()
     {
+        foreach (var constructor in targetType.GetConstructors(instanceMembers))
+        {
+            var parameters = constructor.GetParameters();
+            if (!Array.TrueForAll(parameters, parameter => parameter.IsDefined(markerType)))
+            {
+                continue;
+            }
+            var keys = Array.ConvertAll(parameters, parameter => new TypeKey(parameter.ParameterType));
+            typeKeys.UnionWith(keys);
+            constructors.Add(new ConstructorEntry(constructor, keys));
+        }
+        constructors.Sort((a, b) => b.Parameters.Length.CompareTo(a.Parameters.Length));
     }
 
     private void CollectFields()
     {
+        foreach (var field in targetType.GetFields(instanceMembers))
+        {
+            if (field.IsDefined(markerType))
+            {
+                var key = new TypeKey(field.FieldType);
+                typeKeys.Add(key);
+                fields.Add(new FieldEntry(field, key));
+            }
+        }
     }
 
     public void Bind(object target, DependencyContainer container)
     {
+        foreach (var entry in fields)
+        {
+            entry.Field.SetValue(target, container.Resolve(entry.Key));
+        }
     }
 
     /// <summary>
@@ -54,12 +105,14 @@ internal class MemberRegistry
     [CanBeNull]
     public object Resolve(DependencyContainer container, Type type)
     {
-        return default;
+        DiagnosticHelpers.RequireTrue(constructors.Count > 0, "No injectable constructor on " + type);
+        var entry = constructors[0];
+        return entry.Constructor.Invoke(Array.ConvertAll(entry.Parameters, key => container.Resolve(key)));
     }
 
     public TImpl ResolveAs<TImpl>(DependencyContainer container)
     {
-        return default;
+        return (TImpl)Resolve(container, typeof(TImpl));
     }
 
     internal struct ConstructorEntry
@@ -75,7 +128,7 @@ internal class MemberRegistry
 
         public override string ToString()
         {
-            return default;
+            return Constructor.DeclaringType.Name + "(" + string.Join(", ", Parameters) + ")";
         }
     }
 

@@ -5,8 +5,8 @@ public abstract class SourceProvider<TImpl> : BindingProvider
     /// </summary>
     public abstract ValueSource<TImpl> BuildSource();
 
-    private IBindingSource GetSource()
+    IBindingSource BindingProvider.GetSource()
     {
-        return default;
+        return BuildSource();
     }
 }

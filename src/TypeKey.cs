@@ -20,26 +20,27 @@ public struct TypeKey : IComparable<TypeKey>
 
     public bool Matches(TypeKey other)
     {
-        return default;
+        return ContractType == other.ContractType && Name == other.Name;
     }
 
     public override bool Equals(object obj)
     {
-        return default;
+        return obj is TypeKey other && Matches(other);
     }
 
     public override int GetHashCode()
     {
-        return default;
+        return HashCode.Combine(ContractType, Name);
     }
 
     public override string ToString()
     {
-        return default;
+        return Name == null ? ContractType.Name : ContractType.Name + " \"" + Name + "\"";
     }
 
     public int CompareTo(TypeKey other)
     {
-        return default;
+        var result = string.CompareOrdinal(ContractType.FullName, other.ContractType.FullName);
+        return result != 0 ? result : string.CompareOrdinal(Name, other.Name);
     }
 }

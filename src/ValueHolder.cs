@@ -4,7 +4,7 @@ internal class ValueHolder<TImpl> : BindableValue<TImpl>
     {
         get
         {
-            return default;
+            return Instance != null;
         }
     }
 
@@ -15,5 +15,6 @@ internal class ValueHolder<TImpl> : BindableValue<TImpl>
 
     public ValueHolder(TImpl value)
     {
+        Instance = value;
     }
 }
