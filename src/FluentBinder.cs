@@ -22,7 +22,7 @@ public class FluentBinder<TInterface1> : IFluentBinder<TInterface1>
     }
 
     /// <summary>
-    ///     instance
+    /// Binds the contract to this one instance, given on every resolve.
     /// </summary>
     [MustUseReturnValue] [Inject]
     public DependencyContainer BindValue<TImpl>(TImpl instance) where TImpl : TInterface1
@@ -39,7 +39,7 @@ public class FluentBinder<TInterface1> : IFluentBinder<TInterface1>
     }
 
     [MustUseReturnValue] [Inject]
-    public DependencyContainer BindFactory<TImpl>(System.Func<TImpl> factory) where TImpl : TInterface1
+    public DependencyContainer BindFactory<TImpl>(Func<TImpl> factory) where TImpl : TInterface1
     {
         ValidateProvider<TImpl>(new FactoryProvider<TImpl>(factory));
         return container;
