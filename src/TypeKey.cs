@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 
 /// <summary>
 /// Key for a binding: a contract type plus an optional name.
@@ -9,10 +8,7 @@ public struct TypeKey : IComparable<TypeKey>
     public readonly Type ContractType;
     public readonly string Name;
 
-    /// <summary>
-    /// [Optional] lets callers omit name, which then arrives as null.
-    /// </summary>
-    public TypeKey(Type contractType, [Optional] string name)
+    public TypeKey(Type contractType, string name = null)
     {
         ContractType = contractType;
         Name = name;
